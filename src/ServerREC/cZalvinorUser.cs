@@ -170,8 +170,8 @@ namespace ServerREC {
                 return false;
             }
             
-            // Remove-then-add replaces an existing user, clearing its registered flag without
-            // adjusting the shared count.
+            // Remove-then-add replaces an existing user; RemoveUser takes a registered user out of
+            // the shared count, so its phone is counted once when it registers again.
             RemoveUser(sUserName);
 
             if (cZalvinorServerREC.mZalvinorREC.AddUser(sUserName, sPassword, sAudioCodecList) == false) {
@@ -195,6 +195,11 @@ namespace ServerREC {
                 return;
             }
             
+            cZalvinorUser objUser = GetUser(sUserName);
+            if (objUser != null && objUser.m_bRegistered == true) {
+                m_nRegisterUserCount--;
+            }
+
             cZalvinorServerREC.mZalvinorREC.RemoveUser(sUserName);
             m_objUserList.RemoveUser(sUserName);
             cStoreUser.RemoveUser(sUserName);
