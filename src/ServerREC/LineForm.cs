@@ -229,19 +229,19 @@ namespace ServerREC
 
         private void UpdateLineTypeUI(int nLineType)
         {
-            if (nLineType == (int)cVXLine.enLineType.enLineTypeUDP)
+            if (nLineType == (int)cZalvinorLine.enLineType.enLineTypeUDP)
             {
                 RadioLineTypeUDP.Checked = true;
                 return;
             }
 
-            if (nLineType == (int)cVXLine.enLineType.enLineTypeTCP)
+            if (nLineType == (int)cZalvinorLine.enLineType.enLineTypeTCP)
             {
                 RadioLineTypeTCP.Checked = true;
                 return;
             }
 
-            if (nLineType == (int)cVXLine.enLineType.enLineTypeTLS)
+            if (nLineType == (int)cZalvinorLine.enLineType.enLineTypeTLS)
             {
                 RadioLineTypeTLS.Checked = true;
                 return;
@@ -255,20 +255,20 @@ namespace ServerREC
         {
             if (RadioLineTypeUDP.Checked)
             {
-                return (int)cVXLine.enLineType.enLineTypeUDP;
+                return (int)cZalvinorLine.enLineType.enLineTypeUDP;
             }
 
             if (RadioLineTypeTCP.Checked)
             {
-                return (int)cVXLine.enLineType.enLineTypeTCP;
+                return (int)cZalvinorLine.enLineType.enLineTypeTCP;
             }
 
             if (RadioLineTypeTLS.Checked)
             {
-                return (int)cVXLine.enLineType.enLineTypeTLS;
+                return (int)cZalvinorLine.enLineType.enLineTypeTLS;
             }
 
-            return (int)cVXLine.enLineType.enLineTypeUDP;
+            return (int)cZalvinorLine.enLineType.enLineTypeUDP;
         }
 
         private void ClearDlgUI()

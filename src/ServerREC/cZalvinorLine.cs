@@ -3,6 +3,11 @@ using System.Collections;
 
 namespace ServerREC {
     class cZalvinorLine {
+        public enum enLineType {
+            enLineTypeUDP = 0,
+            enLineTypeTCP = 1,
+            enLineTypeTLS = 2
+        }
 
         /// <summary>
         /// 라인의 서버 등록 결과 이벤트 핸들러.
