@@ -41,12 +41,12 @@ namespace ServerREC {
                 return false;
             }
 
+            GenStatusLog(string.Format("Server started on {0}:{1}.", sListenAddr, nListenPort));
             m_bInitialized     = true;
             m_sRecordingFolder = sRecordingFolder;
             cZalvinorUser.ResetAll();
             cZalvinorUser.LoadUser();
             cZalvinorLine.LoadLine();
-            GenStatusLog(string.Format("Server started on {0}:{1}.", sListenAddr, nListenPort));
             return true;
         }
 

@@ -9,6 +9,7 @@ using System.IO;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading;
 
 namespace VelvoTor
 {
@@ -127,6 +128,10 @@ namespace VelvoTor
          return true;
       }
 
+      /// <summary>
+      /// Checks the request's password against the user's; the result event follows on another
+      /// thread, after this returns, as the engine answers later.
+      /// </summary>
       public bool AuthRegister(int nRegId)
       {
          object[] aRequest = TakeRegister(nRegId);
@@ -134,11 +139,12 @@ namespace VelvoTor
             return false;
          string sUserName = (string) aRequest[0];
          string[] aUser = (string[]) m_hashUser[sUserName];
-         if (aUser != null && aUser[0] == (string) aRequest[1])
+         bool bSuccess = aUser != null && aUser[0] == (string) aRequest[1];
+         ThreadPool.QueueUserWorkItem(delegate
          {
-            if (OnRegisterUserSuccess != null) OnRegisterUserSuccess(sUserName, (string) aRequest[2], (int) aRequest[3], nRegId);
-         }
-         else if (OnRegisterUserFailed != null) OnRegisterUserFailed(sUserName, (string) aRequest[2], (int) aRequest[3], nRegId);
+            if (bSuccess && OnRegisterUserSuccess != null) OnRegisterUserSuccess(sUserName, (string) aRequest[2], (int) aRequest[3], nRegId);
+            if (!bSuccess && OnRegisterUserFailed != null) OnRegisterUserFailed(sUserName, (string) aRequest[2], (int) aRequest[3], nRegId);
+         });
          return true;
       }
 

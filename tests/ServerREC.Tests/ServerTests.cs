@@ -17,7 +17,7 @@ namespace ServerREC.Tests
             Assert.True(objREC.IsInitialized());
             Assert.True(cTestServer.Logged("Server started"));
             Assert.True(cTestServer.Logged("trunk1 line trying to register."));
-            objREC.PeerRegisterUser("100", "pw100", cTestServer.LOCAL_IP, 5060);
+            cTestServer.Register("100", "pw100");
             Assert.True(cTestServer.Logged("100 user success to register."));
 
             objREC.Stop();

@@ -11,12 +11,12 @@ namespace ServerREC.Tests
             cZalvinorServerREC objREC = cTestServer.Start("");
             Assert.True(cZalvinorUser.AddUser("100", "pw100", "40"));
 
-            objREC.PeerRegisterUser("100", "pw100", cTestServer.LOCAL_IP, 5060);
+            cTestServer.Register("100", "pw100");
             Assert.True(cTestServer.Logged("100 user success to register."));
             Assert.Equal(1, cZalvinorUser.GetRegisteredUserCount());
             Assert.Equal("Registered users: 1", cTestServer.m_objForm.LabelUserCount.Text);
 
-            objREC.PeerRegisterUser("100", "wrong", cTestServer.LOCAL_IP, 5060);
+            cTestServer.Register("100", "wrong");
             Assert.True(cTestServer.Logged("100 user failed to register."));
 
             objREC.PeerUnRegisterUser("100");
@@ -42,10 +42,10 @@ namespace ServerREC.Tests
         {
             cZalvinorServerREC objREC = cTestServer.Start("");
             cZalvinorUser.AddUser("100", "pw100", "0");
-            objREC.PeerRegisterUser("100", "pw100", cTestServer.LOCAL_IP, 5060);
+            cTestServer.Register("100", "pw100");
 
             cZalvinorUser.AddUser("100", "new", "1");
-            objREC.PeerRegisterUser("100", "new", cTestServer.LOCAL_IP, 5060);
+            cTestServer.Register("100", "new");
             Assert.Equal(1, cZalvinorUser.GetRegisteredUserCount());
 
             cZalvinorUser.RemoveUser("100");

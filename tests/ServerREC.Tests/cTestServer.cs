@@ -42,6 +42,17 @@ namespace ServerREC.Tests
             return cZalvinorServerREC.mZalvinorREC;
         }
 
+        /// <summary>
+        /// A phone registers as a known login; the control gives the result after AuthRegister
+        /// returns, so this waits for it after the "trying" line.
+        /// </summary>
+        public static void Register(string sUserName, string sPassword)
+        {
+            int nLines = m_objForm.ListBoxStatus.Items.Count;
+            cZalvinorServerREC.mZalvinorREC.PeerRegisterUser(sUserName, sPassword, LOCAL_IP, 5060);
+            WaitFor(() => m_objForm.ListBoxStatus.Items.Count == nLines + 2);
+        }
+
         public static bool Logged(string sText)
         {
             return m_objForm.ListBoxStatus.Items.Cast<object>().ToArray().Any(o => o.ToString().Contains(sText));
