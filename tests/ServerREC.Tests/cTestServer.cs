@@ -26,7 +26,6 @@ namespace ServerREC.Tests
         public static cZalvinorServerREC Start(string sRecordingFolder)
         {
             if (m_objForm == null) m_objForm = new ServerRECForm();
-            if (cZalvinorServerREC.mZalvinorREC.IsInitialized()) cZalvinorServerREC.mZalvinorREC.Stop();
             Registry.CurrentUser.DeleteSubKeyTree(cZalvinorDefine.REG_KEY_SERVERREC, false);
             return Restart(sRecordingFolder);
         }
