@@ -72,8 +72,9 @@ namespace ServerREC
 
             string sCodecs = GetAudioCodecUI();
             int nLineType = GetLineTypeUI();
-            // Convert.ToInt32 throws FormatException if the port text is not a whole number.
-            if (!cZalvinorLine.AddLine(ComboLine.Text, nLineType, EditAuthUser.Text, EditPassword.Text, EditServerAddr.Text, Convert.ToInt32(EditServerPort.Text), sCodecs, CheckBoxRegLine.Checked))
+            // A port that is not a whole number is refused like a line the control refuses.
+            int nServerPort;
+            if (!int.TryParse(EditServerPort.Text, out nServerPort) || !cZalvinorLine.AddLine(ComboLine.Text, nLineType, EditAuthUser.Text, EditPassword.Text, EditServerAddr.Text, nServerPort, sCodecs, CheckBoxRegLine.Checked))
             {
                 MessageBox.Show("Line could not be added or Please start the server first.", "ZalvinorVoIP", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -53,9 +53,9 @@ namespace ServerREC {
                 return false;
             }
 
-            // Removing first makes AddLine act as replace, so re-adding a name never leaves a
-            // duplicate in the control or in storage.
-            RemoveLine(sLineName);
+            // Removing from the control first makes AddLine act as replace, so re-adding a name never
+            // leaves a duplicate there; the stored entry is overwritten below.
+            cZalvinorServerREC.mZalvinorREC.RemoveLine(sLineName);
 
             // The three empty strings are passed as is for fields this line setup does not use.
             if (cZalvinorServerREC.mZalvinorREC.AddLine(sLineName, nLineType, "", "", 
@@ -70,7 +70,7 @@ namespace ServerREC {
             }
 
             // Storage is written only after the control accepted the line, so a rejected line is
-            // not persisted; note the earlier RemoveLine already dropped any old stored entry.
+            // not persisted and any old stored entry stays, to be loaded again at the next start.
             cStoreLine.AddLine(sLineName, nLineType, sAuthUser, sAuthPwd, sServerAddr, nServerPort, sAudioCodecList, bRegister);
 
             return true;

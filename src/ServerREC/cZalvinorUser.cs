@@ -172,9 +172,16 @@ namespace ServerREC {
             
             // Remove-then-add replaces an existing user; RemoveUser takes a registered user out of
             // the shared count, so its phone is counted once when it registers again.
+            string sOldPassword = null;
+            string sOldAudioCodecList = "";
+            cStoreUser.GetUser(sUserName, ref sOldPassword, ref sOldAudioCodecList);
             RemoveUser(sUserName);
 
             if (cZalvinorServerREC.mZalvinorREC.AddUser(sUserName, sPassword, sAudioCodecList) == false) {
+                // A refused replace keeps the stored user, so it is loaded again at the next start.
+                if (sOldPassword != null) {
+                    cStoreUser.AddUser(sUserName, sOldPassword, sOldAudioCodecList);
+                }
                 return false;
             }
 

@@ -60,14 +60,16 @@ namespace ServerREC.Tests
             Assert.Equal(new object[] { 2, "auth9", "pw9", "sip9.example.org", 5099, "3", false },
                          new object[] { nType, sUser, sPwd, sAddr, nPort, sCodecs, bRegister });
 
-            // The control refuses port 0: the line is gone from the control and the store alike.
+            // The control refuses port 0: the stored trunk1 stays as it was.
             Assert.False(cZalvinorLine.AddLine("trunk1", 0, "a", "b", "sip.example.org", 0, "0", false));
             Assert.False(cZalvinorLine.AddLine("", 0, "a", "b", "sip.example.org", 5060, "0", false));
             cZalvinorLine.RemoveLine("trunk2");
 
             ArrayList arrLine = new ArrayList();
             cStoreLine.GetLineNameAll(ref arrLine);
-            Assert.Empty(arrLine);
+            Assert.Equal(new object[] { "trunk1" }, arrLine.ToArray());
+            cStoreLine.GetLine("trunk1", ref nType, ref sUser, ref sPwd, ref sAddr, ref nPort, ref sCodecs, ref bRegister);
+            Assert.Equal(5099, nPort);
             Assert.False(objREC.PeerLineRegisterResponse("trunk2", 200, "OK"));
         }
     }
