@@ -44,20 +44,18 @@ namespace ServerREC {
 
        private void StartRecording(int nSessionId) {
 
-           string recordingRoot       = cZalvinorServerREC.mZalvinorREC.GetRecordingFolder();   
-           cGenFileLocation objFilePath    = new cGenFileLocation();
-           string recordingPath       = objFilePath.GenRecordingFilePath(nSessionId, recordingRoot); 
+           string sRecordingRoot = cZalvinorServerREC.mZalvinorREC.GetRecordingFolder();
+           string sRecordingPath = new cGenFileLocation().GenRecordingFilePath(nSessionId, sRecordingRoot);
            
            // An empty path means no file location could be generated, so the failure is logged and
            // this call is not recorded.
-           if (recordingPath.Length == 0) {
-               string statusData = string.Format("[SessionId:{0}] [Error Msg: {1}]", nSessionId, "Recording FilePath Could not be defined");
-               cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData);
+           if (sRecordingPath.Length == 0) {
+               cZalvinorServerREC.mZalvinorREC.GenStatusLog(string.Format("[SessionId:{0}] [Error Msg: {1}]", nSessionId, "Recording FilePath Could not be defined"));
                return;
            }
 
            // The path passed here already includes the file name, not just the folder.
-           cZalvinorServerREC.mZalvinorREC.RecordWaveStartToCallSession(nSessionId, recordingPath); // NOTE: path + fileName
+           cZalvinorServerREC.mZalvinorREC.RecordWaveStartToCallSession(nSessionId, sRecordingPath);
 
        }
 

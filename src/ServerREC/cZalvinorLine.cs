@@ -16,8 +16,7 @@ namespace ServerREC {
         /// <seealso cref="OnLineRegisterFailed Method"/>
         /// <seealso cref="OnLineRegisterSuccess Method"/>
         public static void OnLineRegisterTrying(string sLineName) {
-            string statusData = sLineName + " line trying to register.";
-            cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData); 
+            cZalvinorServerREC.mZalvinorREC.GenStatusLog(sLineName + " line trying to register.");
         }
 
         /// <summary>
@@ -29,8 +28,7 @@ namespace ServerREC {
         /// <seealso cref="OnLineRegisterTrying Method"/>
         /// <seealso cref="OnLineRegisterSuccess Method"/>
         public static void OnLineRegisterFailed(string sLineName, int nStatusCode, string sReasonPhrase) {
-            string statusData = sLineName + " Register Failed: " + sReasonPhrase;
-            cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData); 
+            cZalvinorServerREC.mZalvinorREC.GenStatusLog(sLineName + " Register Failed: " + sReasonPhrase);
         }
 
         /// <summary>
@@ -40,8 +38,7 @@ namespace ServerREC {
         /// <seealso cref="OnLineRegisterTrying Method"/>
         /// <seealso cref="OnLineRegisterFailed Method"/>
         public static void OnLineRegisterSuccess(string sLineName) {
-            string statusData = sLineName + " line success to register.";
-            cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData);
+            cZalvinorServerREC.mZalvinorREC.GenStatusLog(sLineName + " line success to register.");
         }
 
         public static bool AddLine(string sLineName, int nLineType, 

@@ -50,8 +50,7 @@ namespace ServerREC {
             // than authenticated.
             if (objUser == null) {
                 cZalvinorServerREC.mZalvinorREC.RejectRegister(nRegId, 404, "Not Found");
-                string statusData = sUserName + " user not found.";
-                cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData);
+                cZalvinorServerREC.mZalvinorREC.GenStatusLog(sUserName + " user not found.");
                 return;
             }
 
@@ -62,8 +61,7 @@ namespace ServerREC {
             // Known users are passed to authentication; success or failure arrives later through
             // OnRegisterUserSuccess or OnRegisterUserFailed.
             cZalvinorServerREC.mZalvinorREC.AuthRegister(nRegId);
-            string statusData = sUserName + " user trying to register.";
-            cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData);          
+            cZalvinorServerREC.mZalvinorREC.GenStatusLog(sUserName + " user trying to register.");
         }
 
      /// <summary>
@@ -134,13 +132,11 @@ namespace ServerREC {
             }
 
            m_bRegistered = true;
-           string statusData = sUserName + " user success to register.";
-           cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData); 
+           cZalvinorServerREC.mZalvinorREC.GenStatusLog(sUserName + " user success to register.");
           
         }   
         private void OnRegisterFailed(string sUserName) { 
-          string statusData = sUserName + " user failed to register.";
-          cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData); 
+          cZalvinorServerREC.mZalvinorREC.GenStatusLog(sUserName + " user failed to register.");
         }  
 
         private void OnUnRegister(string sUserName) {
@@ -151,8 +147,7 @@ namespace ServerREC {
             }
 
             m_bRegistered = false;
-            string statusData = sUserName + " user unregistered successfully.";
-            cZalvinorServerREC.mZalvinorREC.GenStatusLog(statusData); 
+            cZalvinorServerREC.mZalvinorREC.GenStatusLog(sUserName + " user unregistered successfully.");
         }
 
         /// <summary>
