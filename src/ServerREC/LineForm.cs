@@ -143,7 +143,7 @@ namespace ServerREC
         /// </summary>
         public void OnSetActive()
         {
-            AddLines();
+            LoadLineAll();
             ShowLineDetails();
         }
         #endregion
@@ -279,7 +279,7 @@ namespace ServerREC
             EditPassword.Text = "";
             CheckBoxRegLine.Checked = false;
             EditServerAddr.Text = "";
-            EditServerPort.Text = Convert.ToString(6080);
+            EditServerPort.Text = "6080";
             RadioLineTypeUDP.Checked = true;
 
             ListBoxEnableCodec.Items.Clear();
@@ -293,7 +293,7 @@ namespace ServerREC
             ListBoxEnableCodec.Items.Add("G729");
         }
 
-        private Boolean AddLineChecks()
+        private bool AddLineChecks()
         {
             if (ComboLine.Text.Length == 0)
             {
@@ -339,7 +339,7 @@ namespace ServerREC
         #endregion
 
 
-        private void AddLines()
+        private void LoadLineAll()
         {
             // Clear first so that calling this again does not list the names twice.
             ComboLine.Items.Clear();
